@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Netcode;
+using StardewValley;
+using StardewValley.Network;
+using StardewValley.TerrainFeatures;
+
+namespace BeeHouseFix
+{
+    public static class FixBeeHouses
+    {
+        /// <summary>
+        /// Returning false makes Harmony skip the game's own method, so __result must be set on
+        /// every path.
+        /// </summary>
+        internal static bool Prefix(GameLocation location, Vector2 startTileLocation, ref Crop __result)
+        {
+            Queue<Vector2> queue = new Queue<Vector2>();
+            HashSet<Vector2> hashSet = new HashSet<Vector2>();
+            Crop ai = null;
+            Crop si = null;
+            Crop sg = null;
+            Crop sp = null;
+
+            NetVector2Dictionary<TerrainFeature, NetRef<TerrainFeature>> terrainFeatures = location.terrainFeatures;
+            queue.Enqueue(startTileLocation);
+            while (queue.Count > 0)
+            {
+                Vector2 current = queue.Dequeue();
+                if (terrainFeatures.ContainsKey(current) && terrainFeatures[current] is HoeDirt value)
+                {
+                    // Only program-coloured, fully grown, living crops count; the last phase is
+                    // phaseDays.Count - 1.
+                    if (value.crop != null && value.crop.programColored.Value && value.crop.currentPhase.Value >= value.crop.phaseDays.Count - 1 && !value.crop.dead.Value)
+                    {
+                        // Later finds of the same ID overwrite earlier ones, so the farthest match
+                        // of each kind is kept.
+                        switch (value.crop.indexOfHarvest.Value)
+                        {
+                            case 376:
+                                sp = value.crop;
+                                break;
+                            case 591:
+                                ai = value.crop;
+                                break;
+                            case 593:
+                                si = value.crop;
+                                break;
+                            case 595:
+                                // This ID outranks all others, so the first one found ends the
+                                // search at once.
+                                __result = value.crop;
+                                return false;
+                            case 597:
+                                sg = value.crop;
+                                break;
+                            case 592:
+                                break;
+                            case 594:
+                                break;
+                            case 596:
+                                break;
+                        }
+                    }
+                }
+                // Past 59 visited tiles no new tiles are queued, but tiles already queued are
+                // still checked.
+                if (hashSet.Count >= 59)
+                    continue;
+                foreach (Vector2 adjacentTileLocation in Utility.getAdjacentTileLocations(current))
+                {
+                    // Checking the queue as well avoids enqueuing the same tile twice.
+                    if (!hashSet.Contains(adjacentTileLocation) && !queue.Contains(adjacentTileLocation))
+                        queue.Enqueue(adjacentTileLocation);
+                }
+                hashSet.Add(current);
+            }
+            // Priority when nothing ended the search early: sp, then si, then sg, then ai; null if
+            // none were found.
+            __result = sp ?? si ?? sg ?? ai;
+            return false;
+        }
+    }
+}
