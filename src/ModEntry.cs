@@ -1,4 +1,4 @@
-using Harmony;
+using HarmonyLib;
 using StardewModdingAPI;
 
 namespace BeeHouseFix
@@ -7,7 +7,7 @@ namespace BeeHouseFix
     {
         public override void Entry(IModHelper helper)
         {
-            var harmony = HarmonyInstance.Create("com.github.exampledev.beehousefix");
+            var harmony = new Harmony("com.github.exampledev.beehousefix");
 
             // The target is looked up by name, so it must match the game's method name exactly.
             var original = typeof(StardewValley.Utility).GetMethod("findCloseFlower");
