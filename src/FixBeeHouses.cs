@@ -17,10 +17,10 @@ namespace BeeHouseFix
         {
             Queue<Vector2> queue = new Queue<Vector2>();
             HashSet<Vector2> hashSet = new HashSet<Vector2>();
-            Crop ai = null;
-            Crop si = null;
-            Crop sg = null;
-            Crop sp = null;
+            Crop crop591 = null;
+            Crop crop593 = null;
+            Crop crop597 = null;
+            Crop crop376 = null;
 
             NetVector2Dictionary<TerrainFeature, NetRef<TerrainFeature>> terrainFeatures = location.terrainFeatures;
             queue.Enqueue(startTileLocation);
@@ -38,13 +38,13 @@ namespace BeeHouseFix
                         switch (value.crop.indexOfHarvest.Value)
                         {
                             case 376:
-                                sp = value.crop;
+                                crop376 = value.crop;
                                 break;
                             case 591:
-                                ai = value.crop;
+                                crop591 = value.crop;
                                 break;
                             case 593:
-                                si = value.crop;
+                                crop593 = value.crop;
                                 break;
                             case 595:
                                 // This ID outranks all others, so the first one found ends the
@@ -52,7 +52,7 @@ namespace BeeHouseFix
                                 __result = value.crop;
                                 return false;
                             case 597:
-                                sg = value.crop;
+                                crop597 = value.crop;
                                 break;
                             case 592:
                                 break;
@@ -75,9 +75,9 @@ namespace BeeHouseFix
                 }
                 hashSet.Add(current);
             }
-            // Priority when nothing ended the search early: sp, then si, then sg, then ai; null if
-            // none were found.
-            __result = sp ?? si ?? sg ?? ai;
+            // Priority when nothing ended the search early: 376, then 593, then 597, then 591;
+            // null if none were found.
+            __result = crop376 ?? crop593 ?? crop597 ?? crop591;
             return false;
         }
     }
