@@ -16,7 +16,7 @@ namespace BeeHouseFix
         internal static bool Prefix(GameLocation location, Vector2 startTileLocation, ref Crop __result)
         {
             Queue<Vector2> queue = new Queue<Vector2>();
-            HashSet<Vector2> hashSet = new HashSet<Vector2>();
+            HashSet<Vector2> visited = new HashSet<Vector2>();
             Crop crop591 = null;
             Crop crop593 = null;
             Crop crop597 = null;
@@ -27,32 +27,32 @@ namespace BeeHouseFix
             while (queue.Count > 0)
             {
                 Vector2 current = queue.Dequeue();
-                if (terrainFeatures.ContainsKey(current) && terrainFeatures[current] is HoeDirt value)
+                if (terrainFeatures.ContainsKey(current) && terrainFeatures[current] is HoeDirt dirt)
                 {
                     // Only program-coloured, fully grown, living crops count; the last phase is
                     // phaseDays.Count - 1.
-                    if (value.crop != null && value.crop.programColored.Value && value.crop.currentPhase.Value >= value.crop.phaseDays.Count - 1 && !value.crop.dead.Value)
+                    if (dirt.crop != null && dirt.crop.programColored.Value && dirt.crop.currentPhase.Value >= dirt.crop.phaseDays.Count - 1 && !dirt.crop.dead.Value)
                     {
                         // Later finds of the same ID overwrite earlier ones, so the farthest match
                         // of each kind is kept.
-                        switch (value.crop.indexOfHarvest.Value)
+                        switch (dirt.crop.indexOfHarvest.Value)
                         {
                             case 376:
-                                crop376 = value.crop;
+                                crop376 = dirt.crop;
                                 break;
                             case 591:
-                                crop591 = value.crop;
+                                crop591 = dirt.crop;
                                 break;
                             case 593:
-                                crop593 = value.crop;
+                                crop593 = dirt.crop;
                                 break;
                             case 595:
                                 // This ID outranks all others, so the first one found ends the
                                 // search at once.
-                                __result = value.crop;
+                                __result = dirt.crop;
                                 return false;
                             case 597:
-                                crop597 = value.crop;
+                                crop597 = dirt.crop;
                                 break;
                             case 592:
                                 break;
@@ -65,15 +65,15 @@ namespace BeeHouseFix
                 }
                 // Past 59 visited tiles no new tiles are queued, but tiles already queued are
                 // still checked.
-                if (hashSet.Count >= 59)
+                if (visited.Count >= 59)
                     continue;
                 foreach (Vector2 adjacentTileLocation in Utility.getAdjacentTileLocations(current))
                 {
                     // Checking the queue as well avoids enqueuing the same tile twice.
-                    if (!hashSet.Contains(adjacentTileLocation) && !queue.Contains(adjacentTileLocation))
+                    if (!visited.Contains(adjacentTileLocation) && !queue.Contains(adjacentTileLocation))
                         queue.Enqueue(adjacentTileLocation);
                 }
-                hashSet.Add(current);
+                visited.Add(current);
             }
             // Priority when nothing ended the search early: 376, then 593, then 597, then 591;
             // null if none were found.
