@@ -54,12 +54,6 @@ namespace BeeHouseFix
                             case 597:
                                 crop597 = dirt.crop;
                                 break;
-                            case 592:
-                                break;
-                            case 594:
-                                break;
-                            case 596:
-                                break;
                         }
                     }
                 }
